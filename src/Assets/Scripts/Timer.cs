@@ -1,0 +1,116 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class Timer : MonoBehaviour
+{
+    private static int millseconds = 0;
+    private static int second = 0;
+    private static int minutes = 0;
+    public Text timer;
+    private int troll;
+    public Text text;
+    private int code;
+    private static bool secondslow = false;
+    // Start is called before the first frame update
+     
+    void Start()
+    {
+        if (SceneManager.GetActiveScene().name == "End")
+        {
+            troll = 0;
+            if (millseconds < 10)
+            {
+                millseconds = millseconds + Random.Range(10, 81);
+            }
+            if (second < 10)
+            {
+                timer.text = minutes.ToString() + ":0" + second.ToString() + ":" + millseconds.ToString();
+                secondslow = true;
+            }
+            else
+            {
+                timer.text = minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+                secondslow = false;
+            }
+            if (secondslow == true)
+            {
+                if (minutes < 10)
+                {
+                    timer.text = "0" + minutes.ToString() + ":0" + second.ToString() + ":" + millseconds.ToString();
+                }
+                else
+                timer.text = minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+            }
+            else
+            {
+                if (minutes < 10)
+                {
+                    timer.text = "0" + minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+                }
+                else
+                    timer.text = minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+            }
+        }
+        else 
+        StartCoroutine(time());
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (SceneManager.GetActiveScene().name == "MainMenu")
+        {
+            millseconds = 0;
+            second = 0;
+            minutes = 0;
+        }
+        if (SceneManager.GetActiveScene().name == "End")
+        {
+            if (troll < 250)
+            {
+                troll++;
+                text.text = Random.Range(1000000, 9999999).ToString();
+            }
+            print(minutes.ToString() + " " + second.ToString());
+            if (troll >= 250)
+            {
+                text.text =  second.ToString() + "-" + minutes.ToString() + "-" + millseconds.ToString();
+            }
+        }
+    }
+    private IEnumerator time()
+    {
+        while (SceneManager.GetActiveScene().name != "End")
+        {
+            yield return new WaitForSeconds(0.01f);
+            millseconds++;
+            if (millseconds >= 99)
+            {
+                millseconds = 0;
+                second++;
+            }
+            if (second >= 60)
+            {
+                second = 0;
+                minutes++;
+            }
+            if (second < 10)
+            {
+                if (minutes < 10)
+                    timer.text = "0" + minutes.ToString() + ":0" + second.ToString() + ":" + millseconds.ToString();
+                if (minutes >= 10)
+                    timer.text = minutes.ToString() + ":0" + second.ToString() + ":" + millseconds.ToString();
+            }
+            if (second >= 10)
+            {
+                if (minutes < 10)
+                    timer.text = "0" + minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+                if (minutes >= 10)
+                    timer.text = minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+            }
+        }
+    }
+}
