@@ -44,7 +44,7 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value)
         {
-            foreach (var component in components.ToList())
+            foreach (var component in components)
                 component.Call(methodName, value);
         }
     }
@@ -108,7 +108,7 @@ namespace UnityEngine
         {
             time += deltaTime;
             var behaviours = GameObject.scene.SelectMany(gameObject => gameObject.components).OfType<MonoBehaviour>().ToList();
-            foreach (var behaviour in behaviours.Where(behaviour => !behaviour.started).ToList())
+            foreach (var behaviour in behaviours.Where(behaviour => !behaviour.started))
             {
                 behaviour.started = true;
                 behaviour.Call("Start");
