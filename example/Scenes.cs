@@ -15,13 +15,16 @@ public static class Scenes
         timer.timer = timer.gameObject.AddComponent<Text>();
         if (scene.name == "MainMenu")
         {
-            Button<PlayGame>("Play").button = GameObject.Find("Play").AddComponent<Button>();
-            Button<Exit>("Exit").button = GameObject.Find("Exit").AddComponent<Button>();
+            var play = new GameObject("Play");
+            play.AddComponent<PlayGame>().button = play.AddComponent<Button>();
+            var exit = new GameObject("Exit");
+            exit.AddComponent<Exit>().button = exit.AddComponent<Button>();
         }
         if (scene.name == "End")
         {
             timer.text = new GameObject("Code").AddComponent<Text>();
-            Button<MainMenu>("Menu").button = GameObject.Find("Menu").AddComponent<Button>();
+            var menu = new GameObject("Menu");
+            menu.AddComponent<MainMenu>().button = menu.AddComponent<Button>();
         }
         if (scene.name != "Level01")
             return;
@@ -47,8 +50,9 @@ public static class Scenes
     // A contact with a trigger: OnTriggerEnter2D goes to both objects.
     public static void Enter(GameObject other, string trigger)
     {
-        other.SendMessage("OnTriggerEnter2D", GameObject.Find(trigger).GetComponent<Collider2D>());
-        GameObject.Find(trigger).SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>());
+        var target = GameObject.Find(trigger);
+        other.SendMessage("OnTriggerEnter2D", target.GetComponent<Collider2D>());
+        target.SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>());
     }
 
     static GameObject Make(string name, float x)
@@ -58,8 +62,6 @@ public static class Scenes
         gameObject.transform.position = new Vector3(x, 0, 0);
         return gameObject;
     }
-
-    static T Button<T>(string name) where T : MonoBehaviour, new() => new GameObject(name).AddComponent<T>();
 
     static AudioSource Sound(string name)
     {
