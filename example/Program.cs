@@ -1,5 +1,4 @@
-// Does the Unity engine's part: loads the scenes (built by Scenes), turns each input line into one frame of
-// 0.01 s with its keys, clicks and contacts, and prints what the screen shows after it.
+// Does the engine's part: plays one frame of 0.01 s per input line and prints what the screen shows.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -27,10 +26,7 @@ while (!Application.quitRequested && (line = Console.ReadLine()) != null)
         screen += $" code {timer.text.text}";
     var player = GameObject.Find("Player");
     if (player != null)
-    {
-        var (position, velocity, camera) = (player.transform.position, player.GetComponent<Rigidbody2D>().velocity, GameObject.Find("Camera").transform.position);
-        screen += $" player ({position.x}, {position.y}) velocity ({velocity.x}, {velocity.y}) camera ({camera.x}, {camera.y}, {camera.z})";
-    }
+        screen += $" player {player.transform.position} velocity {player.GetComponent<Rigidbody2D>().velocity} camera {GameObject.Find("Camera").transform.position}";
     foreach (var sound in Scenes.sounds.FindAll(sound => sound.isPlaying))
         (screen, sound.isPlaying) = (screen + " sound " + sound.name, false);
     Console.WriteLine(screen);

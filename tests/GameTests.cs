@@ -5,7 +5,6 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test plays the game's scenes through frames, contacts and clicks.
 public class GameTests
 {
     readonly GameObject player;
@@ -21,18 +20,20 @@ public class GameTests
         return GameObject.Find(name);
     }
 
-    static void Frames(int count)
+    static void Frames(int count, float deltaTime = 0.01f)
     {
         for (var frame = 0; frame < count; frame++)
-            Engine.Step(0.01f);
+            Engine.Step(deltaTime);
     }
+
+    static string Scene => SceneManager.GetActiveScene().name;
 
     static Vector3 Position(string name) => GameObject.Find(name).transform.position;
 
     static string Click(string scene, string button)
     {
         Load(scene, button).GetComponent<Button>().onClick.Invoke();
-        return SceneManager.GetActiveScene().name;
+        return Scene;
     }
 
     [Fact]
@@ -100,7 +101,7 @@ public class GameTests
             else
                 Input.PressKey(KeyCode.X);
             Frames(1);
-            Assert.Equal((Position("Spawn"), new Quaternion(0, 0, 0, 0), new Vector3(0, 0, -10)), (player.transform.position, player.transform.rotation, Position("Camera")));
+            Assert.Equal((Position("Spawn"), Quaternion.identity, new Vector3(0, 0, -10)), (player.transform.position, player.transform.rotation, Position("Camera")));
             Assert.True(sound.isPlaying);
         }
     }
@@ -139,8 +140,10 @@ public class GameTests
     {
         var winSound = GameObject.Find("Goal").GetComponent<NextLevel>().WinSound;
         Scenes.Enter(player, "Goal");
-        Assert.True(winSound.isPlaying);
-        Assert.Equal("End", SceneManager.GetActiveScene().name);
+        Frames(59);
+        Assert.Equal(("Level01", true), (Scene, winSound.isPlaying));
+        Frames(2);
+        Assert.Equal("End", Scene);
     }
 
     [Fact]
@@ -151,7 +154,7 @@ public class GameTests
             Scenes.Enter(untagged, trigger);
         Assert.Equal((new Vector3(0, 0, 0), new Vector3(0, 0, -10)), (untagged.transform.position, Position("Camera")));
         Assert.False(GameObject.Find("Spikes").GetComponent<Reset>().deathsound.isPlaying);
-        Assert.Equal("Level01", SceneManager.GetActiveScene().name);
+        Assert.Equal("Level01", Scene);
     }
 
     [Fact]
@@ -159,8 +162,8 @@ public class GameTests
     {
         Load("MainMenu", "Timer");
         var time = Load("Level01", "Timer").GetComponent<Timer>().timer;
-        Frames(99 * 10 + 1);
-        Assert.Equal("00:10:1", time.text);
+        Frames(33, 0.3f);
+        Assert.Equal("00:10:0", time.text);
         var end = Load("End", "Timer").GetComponent<Timer>();
         Assert.Matches("^00:10:[1-8][0-9]$", end.timer.text);
         Frames(248);

@@ -12,7 +12,10 @@ namespace UnityEngine
 
     public record struct Vector3(float x, float y, float z);
 
-    public record struct Quaternion(float x, float y, float z, float w);
+    public record struct Quaternion(float x, float y, float z, float w)
+    {
+        public static Quaternion identity => new(0, 0, 0, 1);
+    }
 
     public enum KeyCode { Space, X }
 
@@ -61,7 +64,8 @@ namespace UnityEngine
         internal void Call(string methodName, params object[] parameters)
         {
             var method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            method?.Invoke(this, parameters);
+            if (method?.Invoke(this, parameters) is IEnumerator routine)
+                Engine.Resume(routine);
         }
     }
 
@@ -106,7 +110,7 @@ namespace UnityEngine
         // Start once, then Update, on every MonoBehaviour of the scene; then the coroutines that are due.
         public static void Step(float deltaTime)
         {
-            time += deltaTime;
+            time += Time.deltaTime = deltaTime;
             var behaviours = GameObject.scene.SelectMany(gameObject => gameObject.components).OfType<MonoBehaviour>().ToList();
             foreach (var behaviour in behaviours.Where(behaviour => !behaviour.started))
             {
@@ -115,10 +119,10 @@ namespace UnityEngine
             }
             foreach (var behaviour in behaviours)
                 behaviour.Call("Update");
-            foreach (var coroutine in coroutines.Where(coroutine => coroutine.until <= time).ToList())
+            foreach (var coroutine in coroutines.Where(coroutine => coroutine.until < time).ToList())
             {
-                coroutines.Remove(coroutine);
-                Resume(coroutine.routine);
+                if (coroutines.Remove(coroutine))
+                    Resume(coroutine.routine);
             }
             Input.keys.Clear();
         }
@@ -134,6 +138,11 @@ namespace UnityEngine
             GameObject.scene.Clear();
             coroutines.Clear();
         }
+    }
+
+    public static class Time
+    {
+        public static float deltaTime;
     }
 
     public static class Input

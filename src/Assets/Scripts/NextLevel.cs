@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -16,12 +17,12 @@ public class NextLevel : MonoBehaviour
     {
         
     }
-    void OnTriggerEnter2D(Collider2D collision)
+    IEnumerator OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            new WaitForSeconds(0.6f);
             WinSound.Play();
+            yield return new WaitForSeconds(0.6f);
             SceneManager.LoadScene(SceneName);
         }
     }

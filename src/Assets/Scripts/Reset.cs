@@ -12,7 +12,7 @@ public class Reset : MonoBehaviour
         if (player.tag == collision.tag)
         {
             collision.transform.position = Spawn.transform.position;
-            collision.transform.rotation = new Quaternion(0, 0, 0, 0);
+            collision.transform.rotation = Quaternion.identity;
             Camera.transform.position = new Vector3(0, 0, -10);
             deathsound.Play();
         }
@@ -22,7 +22,7 @@ public class Reset : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.X))
         {
             player.transform.position = Spawn.transform.position;
-            player.transform.rotation = new Quaternion(0, 0, 0, 0);
+            player.transform.rotation = Quaternion.identity;
             Camera.transform.position = new Vector3(0, 0, -10);
             resetsound.Play();
         }

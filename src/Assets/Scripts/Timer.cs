@@ -83,13 +83,15 @@ public class Timer : MonoBehaviour
     }
     private IEnumerator time()
     {
+        float hundredths = 0;
         while (SceneManager.GetActiveScene().name != "End")
         {
-            yield return new WaitForSeconds(0.01f);
-            millseconds++;
+            yield return null;
+            millseconds += (int)(hundredths += Time.deltaTime * 100);
+            hundredths %= 1;
             if (millseconds >= 99)
             {
-                millseconds = 0;
+                millseconds -= 99;
                 second++;
             }
             if (second >= 60)
