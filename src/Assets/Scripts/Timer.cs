@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 
 public class Timer : MonoBehaviour
 {
-    private static int millseconds = 0;
+    private static int hundredths = 0;
     private static int second = 0;
     private static int minutes = 0;
     public Text timer;
@@ -21,37 +21,37 @@ public class Timer : MonoBehaviour
         if (SceneManager.GetActiveScene().name == "End")
         {
             troll = 0;
-            if (millseconds < 10)
+            if (hundredths < 10)
             {
-                millseconds = millseconds + Random.Range(10, 81);
+                hundredths = hundredths + Random.Range(10, 81);
             }
             if (second < 10)
             {
-                timer.text = minutes.ToString() + ":0" + second.ToString() + ":" + millseconds.ToString();
+                timer.text = minutes.ToString() + ":0" + second.ToString() + ":" + hundredths.ToString();
                 secondslow = true;
             }
             else
             {
-                timer.text = minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+                timer.text = minutes.ToString() + ":" + second.ToString() + ":" + hundredths.ToString();
                 secondslow = false;
             }
             if (secondslow == true)
             {
                 if (minutes < 10)
                 {
-                    timer.text = "0" + minutes.ToString() + ":0" + second.ToString() + ":" + millseconds.ToString();
+                    timer.text = "0" + minutes.ToString() + ":0" + second.ToString() + ":" + hundredths.ToString();
                 }
                 else
-                timer.text = minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+                timer.text = minutes.ToString() + ":" + second.ToString() + ":" + hundredths.ToString();
             }
             else
             {
                 if (minutes < 10)
                 {
-                    timer.text = "0" + minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+                    timer.text = "0" + minutes.ToString() + ":" + second.ToString() + ":" + hundredths.ToString();
                 }
                 else
-                    timer.text = minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+                    timer.text = minutes.ToString() + ":" + second.ToString() + ":" + hundredths.ToString();
             }
         }
         else 
@@ -63,7 +63,7 @@ public class Timer : MonoBehaviour
     {
         if (SceneManager.GetActiveScene().name == "MainMenu")
         {
-            millseconds = 0;
+            hundredths = 0;
             second = 0;
             minutes = 0;
         }
@@ -77,21 +77,21 @@ public class Timer : MonoBehaviour
             print(minutes.ToString() + " " + second.ToString());
             if (troll >= 250)
             {
-                text.text =  second.ToString() + "-" + minutes.ToString() + "-" + millseconds.ToString();
+                text.text =  second.ToString() + "-" + minutes.ToString() + "-" + hundredths.ToString();
             }
         }
     }
     private IEnumerator time()
     {
-        float hundredths = 0;
+        float fraction = 0;
         while (SceneManager.GetActiveScene().name != "End")
         {
             yield return null;
-            millseconds += (int)(hundredths += Time.deltaTime * 100);
-            hundredths %= 1;
-            if (millseconds >= 99)
+            hundredths += (int)(fraction += Time.deltaTime * 100);
+            fraction %= 1;
+            if (hundredths >= 99)
             {
-                millseconds -= 99;
+                hundredths -= 99;
                 second++;
             }
             if (second >= 60)
@@ -102,16 +102,16 @@ public class Timer : MonoBehaviour
             if (second < 10)
             {
                 if (minutes < 10)
-                    timer.text = "0" + minutes.ToString() + ":0" + second.ToString() + ":" + millseconds.ToString();
+                    timer.text = "0" + minutes.ToString() + ":0" + second.ToString() + ":" + hundredths.ToString();
                 if (minutes >= 10)
-                    timer.text = minutes.ToString() + ":0" + second.ToString() + ":" + millseconds.ToString();
+                    timer.text = minutes.ToString() + ":0" + second.ToString() + ":" + hundredths.ToString();
             }
             if (second >= 10)
             {
                 if (minutes < 10)
-                    timer.text = "0" + minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+                    timer.text = "0" + minutes.ToString() + ":" + second.ToString() + ":" + hundredths.ToString();
                 if (minutes >= 10)
-                    timer.text = minutes.ToString() + ":" + second.ToString() + ":" + millseconds.ToString();
+                    timer.text = minutes.ToString() + ":" + second.ToString() + ":" + hundredths.ToString();
             }
         }
     }
