@@ -10,7 +10,7 @@ public class Timer : MonoBehaviour
     private static int second = 0;
     private static int minutes = 0;
     public Text timer;
-    private int troll;
+    private int rolls;
     public Text text;
     private int code;
     private static bool secondslow = false;
@@ -20,7 +20,7 @@ public class Timer : MonoBehaviour
     {
         if (SceneManager.GetActiveScene().name == "End")
         {
-            troll = 0;
+            rolls = 0;
             if (hundredths < 10)
             {
                 hundredths = hundredths + Random.Range(10, 81);
@@ -69,13 +69,13 @@ public class Timer : MonoBehaviour
         }
         if (SceneManager.GetActiveScene().name == "End")
         {
-            if (troll < 250)
+            if (rolls < 250)
             {
-                troll++;
+                rolls++;
                 text.text = Random.Range(1000000, 9999999).ToString();
             }
             print(minutes.ToString() + " " + second.ToString());
-            if (troll >= 250)
+            if (rolls >= 250)
             {
                 text.text =  second.ToString() + "-" + minutes.ToString() + "-" + hundredths.ToString();
             }
