@@ -34,7 +34,7 @@ public class NewMovement : MonoBehaviour
     {
         if (Jumps > 0)
         {
-            rb.velocity = new Vector2(rb.velocity.x, (rb.velocity.y - rb.velocity.y + JumpPower));
+            rb.velocity = new Vector2(rb.velocity.x, JumpPower);
         }
         Jumps--;
     }
